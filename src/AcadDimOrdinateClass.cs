@@ -37,11 +37,11 @@ namespace OdaX
         public virtual extern AcadDictionary GetExtensionDictionary();
 
         /// <summary>
-        /// TypeLibFunc(64) hides Erase from browsers, but the call still goes through.
+        /// TypeLibFuncFlags.FHidden hides Erase from browsers, but the call still goes through.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [DispId(1141)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern void Erase();
 
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]

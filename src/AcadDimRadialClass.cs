@@ -37,11 +37,11 @@ namespace OdaX
         public virtual extern AcadDictionary GetExtensionDictionary();
 
         /// <summary>
-        /// Hidden from type-library browsing by TypeLibFunc(64), but it still dispatches.
+        /// Hidden from type-library browsing by TypeLibFuncFlags.FHidden, but it still dispatches.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [DispId(1141)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern void Erase();
 
         /// <summary>

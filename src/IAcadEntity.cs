@@ -24,7 +24,7 @@ namespace OdaX
         AcadDictionary GetExtensionDictionary();
 
         [DispId(1141)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void Erase();
 
         [DispId(1285)]
